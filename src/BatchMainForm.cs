@@ -433,6 +433,9 @@ namespace BelsaTra.Program
             // Time to revise which tabs are visible
             if (selectedTab != null)
             {
+                // Focus leaves the pages first: Mono repaints an emptied tab control, and fails, when
+                // the focused control goes with its page.
+                tabControl1.Focus();
                 tabControl1.TabPages.Clear();
                 if (processModel == null)
                 {

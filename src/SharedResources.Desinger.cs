@@ -469,11 +469,11 @@ namespace BelsaTra.Program {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Solid Automator Project (*.sdap).
+        ///   Looks up a localized string similar to BelsaTra Automator Project (*.eltatra)|*.eltatra.
         /// </summary>
-        internal static string SDAPFilter {
+        internal static string ELTATRAFilter {
             get {
-                return ResourceManager.GetString("SDAPFilter", resourceCulture);
+                return ResourceManager.GetString("ELTATRAFilter", resourceCulture);
             }
         }
         
@@ -543,13 +543,10 @@ namespace BelsaTra.Program {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0}.0 Jobs/Min.
+        ///   Looks up a localized string similar to {0} Jobs/Min.
         /// </summary>
         internal static string XJobsPerMinute {
             get {
-                // The ".0" is part of the stored text rather than number formatting, so passing 7
-                // gives "7.0 Jobs/Min" and passing 7.5 gives "7.5.0 Jobs/Min". Only whole numbers
-                // read correctly.
                 return ResourceManager.GetString("XJobsPerMinute", resourceCulture);
             }
         }
