@@ -802,7 +802,7 @@ namespace BelsaTra.Program
                     SolidMessageBox.Show(this, SharedResources.RestartWarning, app.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                     // refresh the application in case the language changes
-                    string curExe = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+                    string curExe = System.Windows.Forms.Application.ExecutablePath;
                     curExe = Path.GetFileName(curExe);
                     Process newProcess = new Process();
                     newProcess.StartInfo.FileName = curExe;
