@@ -30,7 +30,6 @@ public class JobTests : ProgramTest
         Assert.Equal(new[] { true, true, true, false, false },
             new[] { "buttonValidate", "buttonConvertPDFA", "buttonSearchablePDF", "buttonExtractText", "buttonConvertWord" }
             .Select(name => Ui.Get<Button>(form, name).Visible));
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -44,7 +43,6 @@ public class JobTests : ProgramTest
         Assert.Equal("tabPageFolders", Ui.Get<TabControl>(form, "tabControl1").SelectedTab.Name);
         Assert.Equal("BelsaTra Automator - Untitled", form.Text);
         Assert.False((bool)Ui.Get<object>(form, "foldersValidated"));
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -55,14 +53,11 @@ public class JobTests : ProgramTest
         Ui.Click(form, "buttonValidate");
         Assert.False(Ui.Get<Button>(form, "buttonPlay").Enabled);
 
-        Ui.Type(form, "SourceFolderText", Path.Combine(root, "src"));
-        Ui.Type(form, "OutputFolderText", Path.Combine(root, "out"));
-        Ui.Type(form, "ErrorFolderText", Path.Combine(root, "err"));
+        Ui.TypeFolders(form, root);
 
         Assert.True(Ui.Get<Button>(form, "buttonPlay").Enabled);
         Assert.False(Ui.Get<Label>(form, "SourceFolderError").Visible);
         Assert.Equal(Path.Combine(root, "out"), Ui.Get<TextBox>(form, "textBoxOutputFolder").Text);
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -82,7 +77,6 @@ public class JobTests : ProgramTest
         Assert.StartsWith("Converting to PDF/A-2b (ISO 19005-2)... Unable to extract text", description);
         Assert.Contains("Segmentation optimization", description);
         Assert.False(Ui.Get<ComboBox>(form, "comboBoxOCRLanguage").Visible);
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -92,9 +86,7 @@ public class JobTests : ProgramTest
         string file = Path.Combine(root, "scan.eltatra");
         BatchMainForm form = Ui.Start();
         Ui.Click(form, "buttonSearchablePDF");
-        Ui.Type(form, "SourceFolderText", Path.Combine(root, "src"));
-        Ui.Type(form, "OutputFolderText", Path.Combine(root, "out"));
-        Ui.Type(form, "ErrorFolderText", Path.Combine(root, "err"));
+        Ui.TypeFolders(form, root);
 
         using (Ui.Answer(Ui.FileName(file)))
         {
@@ -117,7 +109,6 @@ public class JobTests : ProgramTest
         Assert.Equal("tabPageStatus", Ui.Get<TabControl>(form, "tabControl1").SelectedTab.Name);
         Assert.True(Ui.Get<CheckBox>(form, "checkBoxOptimizeSize2").Checked);
         Assert.Contains("<ProcessType>SearchablePDF</ProcessType>", File.ReadAllText(file));
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -132,9 +123,7 @@ public class JobTests : ProgramTest
         OptionsStorage.Current.WarnOutputFolder = true;
         BatchMainForm form = Ui.Start();
         Ui.Click(form, "buttonConvertPDFA");
-        Ui.Type(form, "SourceFolderText", src);
-        Ui.Type(form, "OutputFolderText", output);
-        Ui.Type(form, "ErrorFolderText", error);
+        Ui.TypeFolders(form, root);
 
         // Play insists on a saved file, then warns once about the output folder.
         using (Ui.Answer(Ui.Reply(DialogResult.OK), Ui.FileName(Path.Combine(root, "run.eltatra")),
@@ -164,7 +153,6 @@ public class JobTests : ProgramTest
         Assert.True(File.Exists(Path.Combine(src, "waiting.pdf")));
         Ui.Click(form, "buttonResetStats");
         Assert.StartsWith("   0 Jobs in", statistics.Text);
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -183,7 +171,6 @@ public class JobTests : ProgramTest
         Assert.Contains("declares no PDF/A conformance", File.ReadAllText(Path.Combine(error, "plain.xml")));
         Assert.False(File.Exists(Path.Combine(output, "archive.xml")));
         Assert.Equal("tabPageStatus", Ui.Get<TabControl>(form, "tabControl1").SelectedTab.Name);
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -250,7 +237,6 @@ public class JobTests : ProgramTest
         Ui.Until(() => File.Exists(rtf), "the Word output");
         Assert.Contains(@"{\pict\pngblip ", File.ReadAllText(rtf));
         Assert.Contains("Dear reader", File.ReadAllText(rtf));
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -278,7 +264,6 @@ public class JobTests : ProgramTest
         Ui.Click(form, "checkBoxLoggingOn");
         Assert.False(Ui.App.AppData.EnableLogging);
         Assert.False(Ui.Get<CheckBox>(form, "checkBoxLoggingOn").Visible);
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -314,6 +299,5 @@ public class JobTests : ProgramTest
         Ui.Reload();
         form = Ui.Start();
         Assert.Equal(new Rectangle(60, 40, size.Width, size.Height), form.Bounds);
-        Ui.Quit(form);
     }
 }

@@ -31,7 +31,6 @@ public class RuleTests : ProgramTest
         Assert.Equal("Folder is set to the same as the existing source folder.", Ui.Get<Label>(form, "SourceFolderError").Text);
         Assert.Equal("Folder is set to the same as the existing source folder.", Ui.Get<Label>(form, "OutputFolderError").Text);
         Assert.Equal("Folder is set to be inside source folder.", Ui.Get<Label>(form, "ErrorFolderError").Text);
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -48,7 +47,6 @@ public class RuleTests : ProgramTest
 
         Assert.Contains("Word conversion requires the text in the PDF to be converted to PDFA first", said);
         Assert.Equal(new[] { "tabPageProcess" }, Ui.TabNames(form));
-        Ui.Quit(form);
     }
 
     [Fact]
@@ -71,7 +69,6 @@ public class RuleTests : ProgramTest
             Ui.Click(form, "closeToolStripMenuItem");
         }
         Assert.Equal(new[] { "tabPageProcess" }, Ui.TabNames(form));
-        Ui.Quit(form);
     }
 
     [Fact]

@@ -139,6 +139,7 @@ static class Ui
         }
         else
         {
+            ((Control)target).Focus();
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { EventArgs.Empty });
         }
     }
@@ -158,6 +159,16 @@ static class Ui
         field.Text = text;
         typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(field, new object[] { new CancelEventArgs() });
         Pump();
+    }
+
+    /// <summary>
+    /// Types the folders src, out and err under the root into the Folders tab.
+    /// </summary>
+    public static void TypeFolders(BatchMainForm form, string root)
+    {
+        Type(form, "SourceFolderText", Path.Combine(root, "src"));
+        Type(form, "OutputFolderText", Path.Combine(root, "out"));
+        Type(form, "ErrorFolderText", Path.Combine(root, "err"));
     }
 
     public static string[] TabNames(BatchMainForm form)

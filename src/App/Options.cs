@@ -73,7 +73,7 @@ namespace BelsaTra.App.Options
     {
         readonly ComboBox language = new ComboBox { Name = "comboBoxLanguage", DropDownStyle = ComboBoxStyle.DropDownList };
         readonly ComboBox ocrLanguage = new ComboBox { Name = "comboBoxOcrLanguage", DropDownStyle = ComboBoxStyle.DropDownList };
-        readonly CheckBox warnOutputFolder = new CheckBox { Name = "checkBoxWarnOutputFolder" };
+        readonly CheckBox warnOutputFolder = new CheckBox { Name = "checkBoxWarnOutputFolder", Text = "Show the output folder warning before a run" };
         readonly OptionPanels visiblePanels;
 
         public static OptionsForm Create(Capabilities capabilities, OptionPanels defaultPanel, OptionPanels visiblePanels,
@@ -120,7 +120,6 @@ namespace BelsaTra.App.Options
                 }
             }
 
-            warnOutputFolder.Text = "Show the output folder warning before a run";
             warnOutputFolder.Checked = options.WarnOutputFolder;
 
             int top = 12;
