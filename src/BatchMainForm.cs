@@ -309,9 +309,10 @@ namespace BelsaTra.Program
             Brush brush = SystemBrushes.ControlText;
             if (!foldersValidated && tabControl1.TabPages[e.Index] == tabPageFolders)
             {
-                brush = new SolidBrush(Color.Red);
+                brush = Brushes.Red;
             }
             g.DrawString(text, fm, brush, textLeft, textTop);
+            fm.Dispose();
         }
 
         #region Form Event Handlers
@@ -803,7 +804,6 @@ namespace BelsaTra.Program
 
                     // refresh the application in case the language changes
                     string curExe = System.Windows.Forms.Application.ExecutablePath;
-                    curExe = Path.GetFileName(curExe);
                     Process newProcess = new Process();
                     newProcess.StartInfo.FileName = curExe;
                     newProcess.StartInfo.Arguments = "/r";
@@ -1457,7 +1457,7 @@ namespace BelsaTra.Program
                 int par = lang.IndexOf("(");
                 if (par != -1)
                 {
-                    lang = lang.Substring(par).Trim();
+                    lang = lang.Substring(0, par).Trim();
                 }
                 name = lang;
             }

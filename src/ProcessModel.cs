@@ -56,7 +56,7 @@ namespace BelsaTra.Program
         {
             ProcessModel bm = null;
             XmlSerializer serializer = new XmlSerializer(typeof(ProcessModel));
-            using (FileStream fileStream = new FileStream(path, FileMode.Open))
+            using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {                
                 System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader( fileStream );
                 // With no resolver, external DTDs and entities in the settings file are not

@@ -35,6 +35,7 @@ namespace BelsaTra.Program
         string imageWatermarkPath;
         System.Timers.Timer updateTimer;
         int inStatusUpdate;
+        bool closed;
 
         public ProcessQueue(ProcessModel processModel, 
             BelsaTra.App.Application app, BatchMainForm form)
@@ -160,9 +161,9 @@ namespace BelsaTra.Program
             }
             if(Running)
                 form.UpdateUI(null);
-            // A new one-second timer is created only when none is running. This restarts the
-            // periodic refresh after Close has set the timer to null.
-            if( updateTimer == null || !updateTimer.Enabled )
+            // A new one-second timer is created only when none is running and the queue has not
+            // been closed, so a late call after Close starts no refresh.
+            if( !closed && (updateTimer == null || !updateTimer.Enabled) )
             {
                 updateTimer = new System.Timers.Timer();
                 updateTimer.Interval = 1000;
@@ -196,6 +197,7 @@ namespace BelsaTra.Program
 
         public void Close()
         {
+            closed = true;
             if( updateTimer != null )
             {
                 updateTimer.Close();
@@ -384,10 +386,15 @@ namespace BelsaTra.Program
         
         public void SubmitJob( string path )
         {
-            // Blocks the calling thread until the file is ready, with no time limit. A file that
-            // stays locked or empty keeps this loop spinning.
+            // Blocks the calling thread until the file is ready. A file that is gone, or still
+            // locked or empty after ten seconds, is not submitted and stays for the next Run.
+            DateTime giveUp = DateTime.Now.AddSeconds( 10 );
             while( !IsFileReady( path ) )
+            {
+                if( !File.Exists( path ) || DateTime.Now > giveUp )
+                    return;
                 Thread.Sleep( 10 );
+            }
             JobEnvelope envelope = null;
             switch( processModel.ProcessType )
             {
@@ -507,6 +514,7 @@ namespace BelsaTra.Program
                 {
                     watcher.EnableRaisingEvents = false;
                     watcher.Created -= new FileSystemEventHandler(watcher_Created);
+                    watcher.Dispose();
                 }
                 watchers.Clear();
             }

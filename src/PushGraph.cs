@@ -39,6 +39,7 @@ namespace BelsaTra.Program
             if(disposing && components != null)
             {
                 components.Dispose();
+                datapen.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -186,6 +187,7 @@ namespace BelsaTra.Program
                 // Drawn after the grid so the data line lies on top of it.
                 e.Graphics.DrawPath(datapen, path);
             }
+            path.Dispose();
         }
 
         /// <summary>

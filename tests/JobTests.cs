@@ -153,6 +153,18 @@ public class JobTests : ProgramTest
         Assert.True(File.Exists(Path.Combine(src, "waiting.pdf")));
         Ui.Click(form, "buttonResetStats");
         Assert.StartsWith("   0 Jobs in", statistics.Text);
+
+        // An empty file in the source tree is waited for, then left for a later run; Run goes on.
+        // (Its content arrives late, so a run that waits for ever takes it in and fails here.)
+        string empty = Path.Combine(src, "empty.pdf");
+        File.WriteAllText(empty, "");
+        using (new System.Threading.Timer(delegate { Ui.Pdf(empty); }, null, 25000, System.Threading.Timeout.Infinite))
+        {
+            Ui.Click(form, "buttonPlay");
+        }
+        Ui.Until(() => File.Exists(Path.Combine(output, "waiting.pdf")), "the resumed run");
+        Assert.Equal(0, new FileInfo(empty).Length);
+        Assert.False(File.Exists(Path.Combine(output, "empty.pdf")));
     }
 
     [Fact]
