@@ -547,10 +547,12 @@ namespace BelsaTra.Program
                 // Files whose path contains this marker are ignored and never submitted.
                 if( path.Contains( "testfile42random424242.4242" ) )
                     return;
-                // A new subfolder gets its own watcher. Files copied into it before the watcher
-                // starts are not submitted.
+                // A new subfolder gets its own watcher. Files already in it, such as those of a
+                // folder moved in, are submitted as Run does; files created in between are seen
+                // by neither step.
                 if (Directory.Exists(path))
                 {
+                    string[] files = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories);
                     lock (watchers)
                     {
                         FileSystemWatcher watcher = new FileSystemWatcher();
@@ -559,6 +561,11 @@ namespace BelsaTra.Program
                         watcher.EnableRaisingEvents = true;
                         watchers.Add(watcher);
                     }
+                    foreach (string file in files)
+                    {
+                        SubmitJob(file);
+                    }
+                    UpdateStatus();
                 }
                 else
                 {
