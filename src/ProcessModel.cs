@@ -54,7 +54,7 @@ namespace BelsaTra.Program
 
         public static ProcessModel Load(string path)
         {
-            ProcessModel bm = null;
+            ProcessModel model = null;
             XmlSerializer serializer = new XmlSerializer(typeof(ProcessModel));
             using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {                
@@ -62,12 +62,12 @@ namespace BelsaTra.Program
                 // With no resolver, external DTDs and entities in the settings file are not
                 // fetched.
                 reader.XmlResolver = null;
-                bm = (ProcessModel)serializer.Deserialize(reader);
+                model = (ProcessModel)serializer.Deserialize(reader);
             }
-            bm.Modified = false;
-            bm.Untitled = false;
-            bm.Path = path;
-            return bm;
+            model.Modified = false;
+            model.Untitled = false;
+            model.Path = path;
+            return model;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace BelsaTra.Program
         static void Main(String[] args)
         {
             // Check to see if another instance of this is running
-            Boolean mutex;
+            Boolean createMutex;
 
             Capabilities capabilities = new Capabilities();
             // Different SolidApplication values give different names, so separate products do not
@@ -31,14 +31,14 @@ namespace BelsaTra.Program
                 // exists, and only then is one created. The static field keeps the handle for the
                 // life of the process.
                 myMutex = Mutex.OpenExisting(sMutexName);
-                mutex = false;
+                createMutex = false;
             }
             catch(WaitHandleCannotBeOpenedException)
             {
-                mutex = true;
+                createMutex = true;
             }
 
-            if(mutex)
+            if(createMutex)
             {
                 myMutex = new Mutex(false, sMutexName);
             }
