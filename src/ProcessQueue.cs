@@ -105,28 +105,28 @@ namespace BelsaTra.Program
                 return;
             }           
             inStatusUpdate++;
-            string bl = string.Empty;
+            string statusText = string.Empty;
             ReadOnlyCollection<WorkerStatistics> workerStatistics = jobProcessor.GetStatistics();
             if( workerStatistics.Count > 0 )
             {
                 // Entry 0 holds the totals for the whole processor; entries 1 and up are the
                 // individual workers.
                 TimeSpan elapsed = DateTime.Now - workerStatistics[0].CurrentStartTime;
-                string eapsedStr = GetElapsedTimeString(elapsed);
-                bl += "   " + string.Format( SharedResources.ProcessedXJobsInY, workerStatistics[0].JobsProcessed, eapsedStr );
+                string elapsedText = GetElapsedTimeString(elapsed);
+                statusText += "   " + string.Format( SharedResources.ProcessedXJobsInY, workerStatistics[0].JobsProcessed, elapsedText );
                 // The check keeps the rate from dividing by zero. For example, 30 jobs in 12
                 // minutes shows 2.5 jobs per minute.
                 if( workerStatistics[0].JobsProcessed > 0 && elapsed.TotalMinutes > 0 )
                 {
                     double jobsperminute = workerStatistics[0].JobsProcessed / elapsed.TotalMinutes;
-                    bl += " " + string.Format( SharedResources.XJobsPerMinute, jobsperminute.ToString("F1") );
+                    statusText += " " + string.Format( SharedResources.XJobsPerMinute, jobsperminute.ToString("F1") );
                     // JobsPerMinute is read from the timer thread in updateTimer_Elapsed, so both
                     // sides take the same lock.
                     lock( this )
                         JobsPerMinute = jobsperminute;
                 }
             }
-            form.QueueLengthField.Text = bl;
+            form.QueueLengthField.Text = statusText;
             if( workerStatistics.Count > 1 )
             {
                 // The list grows to one row per worker and never shrinks. Active workers fill rows
@@ -147,8 +147,8 @@ namespace BelsaTra.Program
                     {
                         item.Text = Path.GetFileName(stats.CurrentPath);
                         TimeSpan elapsed = DateTime.Now - stats.CurrentStartTime;
-                        string eapsedStr = GetElapsedTimeString(elapsed);
-                        item.SubItems[1].Text = eapsedStr;
+                        string elapsedText = GetElapsedTimeString(elapsed);
+                        item.SubItems[1].Text = elapsedText;
                         currentItem++;
                     }
                 }
@@ -182,10 +182,10 @@ namespace BelsaTra.Program
         void updateTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             UpdateStatus();
-            double jobsPerMinuteVsThread = 0;
+            double jobsPerMinute = 0;
             lock( this )
-                jobsPerMinuteVsThread = JobsPerMinute;
-            form.StatsGraph.Push(jobsPerMinuteVsThread);
+                jobsPerMinute = JobsPerMinute;
+            form.StatsGraph.Push(jobsPerMinute);
         }
 
         public void ResetStatistics()
@@ -484,11 +484,11 @@ namespace BelsaTra.Program
                 watcher.Path = processModel.SourceFolder;
                 watcher.Created += new FileSystemEventHandler(watcher_Created);
                 watchers.Add( watcher );
-                files = Directory.GetDirectories(processModel.SourceFolder, "*.*", SearchOption.AllDirectories);
-                foreach (string file in files)
+                string[] folders = Directory.GetDirectories(processModel.SourceFolder, "*.*", SearchOption.AllDirectories);
+                foreach (string folder in folders)
                 {                        
                     watcher = new FileSystemWatcher();
-                    watcher.Path = file;
+                    watcher.Path = folder;
                     watcher.Created += new FileSystemEventHandler(watcher_Created);
                     watchers.Add( watcher );
                 }

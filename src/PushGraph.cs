@@ -27,7 +27,7 @@ namespace BelsaTra.Program
         public PushGraph()
         {
             InitializeComponent();
-            datapen = new Pen(Color.FromArgb(0, 128, 255), (float)2.0);
+            datapen = new Pen(Color.FromArgb(0, 128, 255), 2f);
         }
 
         /// <summary>
