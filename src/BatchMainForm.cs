@@ -154,10 +154,10 @@ namespace BelsaTra.Program
                     supportText.AppendLine("                  " + i.Trim());
                 }
                 supportText.AppendLine();
-                string Text = supportText.ToString();
+                string logText = supportText.ToString();
                 // log file write function with verbosity control
-                Text = Text.Replace("\r\n", "\n");
-                Logging.Instance.WriteLine(Text);
+                logText = logText.Replace("\r\n", "\n");
+                Logging.Instance.WriteLine(logText);
             }
 
             TabPage activeTab = null;
@@ -258,7 +258,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Ensure we cease everything episilon
+            // Ensure everything has stopped
             this.WaitForStop(true);
 
             // Force validation of the 3 folders
@@ -304,15 +304,15 @@ namespace BelsaTra.Program
 
             int textLeft = (int)(e.Bounds.Left + textSize.Height);
             int textTop = (int)(e.Bounds.Top + (e.Bounds.Height - textSize.Height) / 2);
-            Font fm = new Font(SystemFonts.DialogFont, FontStyle.Bold);
+            Font boldFont = new Font(SystemFonts.DialogFont, FontStyle.Bold);
 
             Brush brush = SystemBrushes.ControlText;
             if (!foldersValidated && tabControl1.TabPages[e.Index] == tabPageFolders)
             {
                 brush = Brushes.Red;
             }
-            g.DrawString(text, fm, brush, textLeft, textTop);
-            fm.Dispose();
+            g.DrawString(text, boldFont, brush, textLeft, textTop);
+            boldFont.Dispose();
         }
 
         #region Form Event Handlers
@@ -552,12 +552,6 @@ namespace BelsaTra.Program
             bool canRun = ((processModel == null) || (processQueue == null) || !processQueue.Running);
             bool canRunState = ((processModel != null) && (foldersValidated == true));
             bool stopState = ((processModel != null) && foldersValidated && (processQueue != null) && processQueue.Running);
-            bool flushState = ((processModel != null) && (foldersValidated == true) && !processModel.Untitled && (processQueue != null));
-
-            if (flushState)
-            {
-                flushState = processQueue.Count > 0;
-            }
 
             // Update the status page
             if (processModel != null)
@@ -998,7 +992,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Ensure we cease everything episilon
+            // Ensure everything has stopped
             this.WaitForStop(true);
 
             processModel = ProcessModel.Load(openFileDialog1.FileName);
@@ -1062,7 +1056,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Cacel any remaining episilons
+            // Cancel anything still running
             this.WaitForStop(true);
 
             // if we are in macro mode then offer the option to exit
@@ -1084,7 +1078,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Ensure we cease everything episilon
+            // Ensure everything has stopped
             this.WaitForStop(true);
 
             // Start fresh with our model
@@ -1111,7 +1105,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Ensure we cease everything episilon
+            // Ensure everything has stopped
             this.WaitForStop(true);
 
             // Start fresh with our model
@@ -1139,7 +1133,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Ensure we cease everything episilon
+            // Ensure everything has stopped
             this.WaitForStop(true);
 
             // Start fresh with our model
@@ -1165,7 +1159,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Ensure we cease everything episilon
+            // Ensure everything has stopped
             this.WaitForStop(true);
 
             // Start fresh with our model
@@ -1187,7 +1181,7 @@ namespace BelsaTra.Program
                 return;
             }
 
-            // Ensure we cease everything episilon
+            // Ensure everything has stopped
             this.WaitForStop(true);
 
             // Start fresh with our model
@@ -1439,8 +1433,7 @@ namespace BelsaTra.Program
         #region Generics
         private string GetReconstructionModeName(ReconstructionMode mode)
         {
-            string description = SharedResources.ResourceManager.GetString(mode.ToString());
-            return description;
+            return SharedResources.ResourceManager.GetString(mode.ToString());
         }
         /// <summary>
         /// The code must be a culture name that CultureInfo accepts. useUserOverride is false, so
@@ -1477,7 +1470,6 @@ namespace BelsaTra.Program
         {
             comboBox.Items.Clear();
             ICollection<string> ocrLanguages = SolidFramework.Imaging.Ocr.Languages;
-            int codeNum = 0;
             foreach (string code in ocrLanguages)
             {
                 // Add the code to the combo item
@@ -1485,9 +1477,6 @@ namespace BelsaTra.Program
                 item.Code = code;
                 item.Name = string.Format(SharedResources.OCRInLanguage, GetLanguageNameFromCode(code));
                 comboBox.Items.Add(item);
-
-                // Increment to the next code
-                codeNum++;
             }
 
             comboBox.DisplayMember = "Name";
@@ -1621,8 +1610,6 @@ namespace BelsaTra.Program
         {
             if (!this.checkBoxLoggingOn.Checked)
             {
-                BelsaTra.App.Application app = BelsaTra.App.Application.Instance;
-
                 // Disable logging
                 app.AppData.EnableLogging = false;
                 app.UpdateLogging();
@@ -1654,15 +1641,15 @@ namespace BelsaTra.Program
                     // Column widths come from the integer weights in each column's Tag. For
                     // example, Tags "75" and "25" at a client width of 400 give widths of 300 and
                     // 100.
-                    float totalX2 = 0.0f;
+                    float totalWeight = 0.0f;
                     for (int i = 0; i < listView.Columns.Count; i++)
                     {
-                        totalX2 += System.Convert.ToInt32((string)listView.Columns[i].Tag);
+                        totalWeight += System.Convert.ToInt32((string)listView.Columns[i].Tag);
                     }
                     for (int i = 0; i < listView.Columns.Count; i++)
                     {
-                        float width = System.Convert.ToInt32((string)listView.Columns[i].Tag) / totalX2;
-                        listView.Columns[i].Width = (int)(width * listView.ClientRectangle.Width);
+                        float share = System.Convert.ToInt32((string)listView.Columns[i].Tag) / totalWeight;
+                        listView.Columns[i].Width = (int)(share * listView.ClientRectangle.Width);
                     }
                 }
                 listViewResizing--;
