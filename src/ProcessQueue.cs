@@ -526,19 +526,6 @@ namespace BelsaTra.Program
             Logging.Instance.WriteLine(SharedResources.StoppedProcess + "\t" + processModel.Path.ToString());
         }
 
-        public int Count
-        {
-            get 
-            {
-                if( string.IsNullOrEmpty( processModel.SourceFolder ))
-                    return 0;                    
-                if( !Directory.Exists( processModel.SourceFolder ))
-                    return 0;                
-                string[] files = Directory.GetFiles(processModel.SourceFolder, "*.*", SearchOption.AllDirectories);
-                return files.Length;
-            }
-        }
-
         void watcher_Created(object sender, FileSystemEventArgs e)
         {
             if( e.ChangeType == WatcherChangeTypes.Created )
